@@ -1,0 +1,7 @@
+namespace Lormebex
+{
+	public interface IDataControl
+	{
+		void ConnectData(AbstractDataModule data);
+	}
+}
