@@ -75,7 +75,7 @@ namespace Lormebex.Printing
 			}
 			Rectangle mb = e.MarginBounds;
 			RectangleF m = new RectangleF(mb.X * skala, mb.Y * skala, mb.Width * skala, mb.Height * skala);
-			float h = g.MeasureString("Ąg", DefaultFont).Height, x = m.Left + wciecie, y = m.Top;
+			float h = g.MeasureString("Ąg", DefaultFont).Height, x = m.Left + wciecie, y = m.Top, w = 0;
 			while (pozycja < polecenia.Count)
 			{
 				object p = polecenia[pozycja];
@@ -93,7 +93,7 @@ namespace Lormebex.Printing
 						x = m.Left + (float)wciecia.Peek();
 					wciecie = (float)wciecia.Pop();
 				}
-				else if (p == NOWA_LINIA || x + g.MeasureString(s, font, PointF.Empty, FORMAT).Width > m.Right && x > m.Left + wciecie)
+				else if (p == NOWA_LINIA || x + (w = g.MeasureString(s, font, PointF.Empty, FORMAT).Width) > m.Right && x > m.Left + wciecie)
 				{
 					x = m.Left + wciecie;
 					y += h;
@@ -108,15 +108,15 @@ namespace Lormebex.Printing
 				else
 				{
 					int n = s.Length;
-					while (n > 1 && x + g.MeasureString(s.Substring(0, n), font, PointF.Empty, FORMAT).Width > m.Right)
-						n--;
+					while (n > 1 && x + w > m.Right)
+						w = g.MeasureString(s.Substring(0, --n), font, PointF.Empty, FORMAT).Width;
 					if (n < s.Length)
 					{
 						polecenia[pozycja] = s.Substring(n);
 						polecenia.Insert(pozycja, s = s.Substring(0, n));
 					}
 					g.DrawString(s, font, Brushes.Black, x, y, FORMAT);
-					x += g.MeasureString(s, font, PointF.Empty, FORMAT).Width;
+					x += w;
 				}
 				pozycja++;
 			}
