@@ -144,7 +144,7 @@ public class JobsTests
 		C.Page4.Jajniki.Lewy.Text = "torbiel";
 		C.Page4.UKM.Text = "bez zmian";
 		C.Page4.Komentarz.Text = "Uwagi";
-		C.Page4.BadanieWykonalCombo.Text = "dr Lis";
+		C.Page4.BadanieWykonal.Text = "dr Lis";
 		string r = Raport();
 		Assert.Contains("Ocena macicy\nMacica tyłozgięta. Mięśniak 10 mm\n", r);
 		Assert.Contains("Ocena przydatków\nJajnik lewy: torbiel\n", r);

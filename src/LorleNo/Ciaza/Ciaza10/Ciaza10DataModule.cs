@@ -75,7 +75,7 @@ public class Ciaza10DataModule : CiazaDataModule
 			Page3 Page3 = (Page3) control;
 			base.GetChildData(PECHERZYKI_KEY, Page3, Page3.PecherzykSelector);
 			this[LICZBA_JAM_OWODNI_KEY] = (int)Page3.JamyOwodni.Value;
-			this[LICZBA_KOSMOWEK_KEY] = (int)Page3.Ksomowki.Value;
+			this[LICZBA_KOSMOWEK_KEY] = (int)Page3.Kosmowki.Value;
             this[CIAZA_MNOGA] = Page3.CiazaMnoga;
             this[LAMBDA_KEY] = base.GetRadioData(Page3.LambdaPanel);
 		}
@@ -84,7 +84,7 @@ public class Ciaza10DataModule : CiazaDataModule
 			Page4 Page4 = (Page4) control;
 			((AbstractDataModule)this[JAJNIKI_KEY]).GetData(Page4.Jajniki);
 			this[KOMENTARZ_KEY] = Page4.Komentarz.Text;
-			this[BADANIE_KEY] = Page4.BadanieWykonalCombo.Text;
+			this[BADANIE_KEY] = Page4.BadanieWykonal.Text;
             this[UKM_KEY] = Page4.UKM.Text;
 		}
 	}
@@ -106,7 +106,7 @@ public class Ciaza10DataModule : CiazaDataModule
 			Page3 Page3 = (Page3) control;
 			base.SetChildData(PECHERZYKI_KEY, Page3, Page3.PecherzykSelector);
 			Page3.JamyOwodni.Value = base.GetInt(LICZBA_JAM_OWODNI_KEY);
-			Page3.Ksomowki.Value = base.GetInt(LICZBA_KOSMOWEK_KEY);
+			Page3.Kosmowki.Value = base.GetInt(LICZBA_KOSMOWEK_KEY);
             base.SetRadioData(LAMBDA_KEY, Page3.LambdaPanel);
 		}
 		if (control is Page4) 
@@ -114,7 +114,7 @@ public class Ciaza10DataModule : CiazaDataModule
 			Page4 Page4 = (Page4) control;
 			((AbstractDataModule)this[JAJNIKI_KEY]).SetData(Page4.Jajniki);
 			Page4.Komentarz.Text = base.GetString(KOMENTARZ_KEY);
-			Page4.BadanieWykonalCombo.Text = base.GetString(BADANIE_KEY);
+			Page4.BadanieWykonal.Text = base.GetString(BADANIE_KEY);
             Page4.UKM.Text = base.GetString(UKM_KEY);
 		}
 	}

@@ -16,7 +16,7 @@ namespace Lormebex.Ciaza.Ciaza10
 		public NumberBox SrednicaPecherzyka;
 		public FlowLayoutPanel GSPanel;
 		public CheckBox ZarysCheckBox;
-		public NumericUpDown JamyOwodni, Ksomowki;
+		public NumericUpDown JamyOwodni, Kosmowki;
 		public Panel LambdaPanel;
 		private CheckBox mnoga;
 
@@ -48,7 +48,7 @@ namespace Lormebex.Ciaza.Ciaza10
 			FunHelp.Dodaj(this, new Label(), "Liczba jam owodni", 0, 472, 120);
 			JamyOwodni = FunHelp.Dodaj(this, new NumericUpDown { Minimum = 1 }, "", 120, 470, 50);
 			FunHelp.Dodaj(this, new Label(), "Liczba kosmówek", 200, 472, 110);
-			Ksomowki = FunHelp.Dodaj(this, new NumericUpDown { Minimum = 1 }, "", 310, 470, 50);
+			Kosmowki = FunHelp.Dodaj(this, new NumericUpDown { Minimum = 1 }, "", 310, 470, 50);
 			LambdaPanel = FunHelp.Dodaj(this, new Panel(), "", 0, 498, 656, 24);
 			FunHelp.Rzad<RadioButton>(LambdaPanel, 0, 0, 200, "Objaw lambda", "Błony rozdzielające", "Przegroda rozdzielająca");
 			Size = new System.Drawing.Size(656, 524);

@@ -11,7 +11,7 @@ namespace Lormebex.Ciaza.Ciaza10
     private System.Windows.Forms.Label label1;
     public System.Windows.Forms.TextBox Komentarz;
     public Lormebex.Ciaza.Ciaza10.Jajniki Jajniki;
-    public System.Windows.Forms.TextBox BadanieWykonalCombo;
+    public System.Windows.Forms.TextBox BadanieWykonal;
     private System.Windows.Forms.Label label2;
     public System.Windows.Forms.TextBox UKM;
     /// <summary>
@@ -52,7 +52,7 @@ namespace Lormebex.Ciaza.Ciaza10
       this.label13 = new System.Windows.Forms.Label();
       this.label1 = new System.Windows.Forms.Label();
       this.Jajniki = new Lormebex.Ciaza.Ciaza10.Jajniki();
-      this.BadanieWykonalCombo = new System.Windows.Forms.TextBox();
+      this.BadanieWykonal = new System.Windows.Forms.TextBox();
       this.label2 = new System.Windows.Forms.Label();
       this.UKM = new System.Windows.Forms.TextBox();
       this.SuspendLayout();
@@ -92,16 +92,16 @@ namespace Lormebex.Ciaza.Ciaza10
       this.Jajniki.Size = new System.Drawing.Size(656, 104);
       this.Jajniki.TabIndex = 0;
       // 
-      // BadanieWykonalCombo
+      // BadanieWykonal
       // 
-      this.BadanieWykonalCombo.Enabled = false;
-      this.BadanieWykonalCombo.Location = new System.Drawing.Point(104, 208);
-      this.BadanieWykonalCombo.MaxLength = 1000;
-      this.BadanieWykonalCombo.Multiline = true;
-      this.BadanieWykonalCombo.Name = "BadanieWykonalCombo";
-      this.BadanieWykonalCombo.Size = new System.Drawing.Size(216, 32);
-      this.BadanieWykonalCombo.TabIndex = 6;
-      this.BadanieWykonalCombo.Text = "";
+      this.BadanieWykonal.Enabled = false;
+      this.BadanieWykonal.Location = new System.Drawing.Point(104, 208);
+      this.BadanieWykonal.MaxLength = 1000;
+      this.BadanieWykonal.Multiline = true;
+      this.BadanieWykonal.Name = "BadanieWykonal";
+      this.BadanieWykonal.Size = new System.Drawing.Size(216, 32);
+      this.BadanieWykonal.TabIndex = 6;
+      this.BadanieWykonal.Text = "";
       // 
       // label2
       // 
@@ -127,7 +127,7 @@ namespace Lormebex.Ciaza.Ciaza10
       // 
       this.Controls.Add(this.UKM);
       this.Controls.Add(this.label2);
-      this.Controls.Add(this.BadanieWykonalCombo);
+      this.Controls.Add(this.BadanieWykonal);
       this.Controls.Add(this.Jajniki);
       this.Controls.Add(this.label1);
       this.Controls.Add(this.Komentarz);

@@ -60,18 +60,18 @@ namespace Lormebex.Ciaza.Ciaza10
 		
 			if ( control is Zarodek )
 			{
-				Zarodek zarodek23 = control as Zarodek ;
+				Zarodek zarodek = control as Zarodek ;
 
-				this [ CRL_KEY ] = GetRadioData ( zarodek23 );
-				this [ CRL_WARTOSC_KEY ] = zarodek23.CRL.DoubleValue;
-				this [ GA_CRL_CHECK ] = GetCheckBoxPanelData ( zarodek23.CRLPanel);
-				this [ BADANIE2_CHECK] = zarodek23.checkBoxCRL .Checked ;
-				this [ BADANIE2_TERMIN] = zarodek23.TerminCRL.Text;
+				this [ CRL_KEY ] = GetRadioData ( zarodek );
+				this [ CRL_WARTOSC_KEY ] = zarodek.CRL.DoubleValue;
+				this [ GA_CRL_CHECK ] = GetCheckBoxPanelData ( zarodek.CRLPanel);
+				this [ BADANIE2_CHECK] = zarodek.checkBoxCRL .Checked ;
+				this [ BADANIE2_TERMIN] = zarodek.TerminCRL.Text;
 
-				this [ ASP_KEY] = GetRadioData ( zarodek23.ASPGroup );
-				this [ ASP_WARTOSC_KEY] = zarodek23.ASP.IntValue;
+				this [ ASP_KEY] = GetRadioData ( zarodek.ASPGroup );
+				this [ ASP_WARTOSC_KEY] = zarodek.ASP.IntValue;
 
-				this [ SREDNICA_KEY] = zarodek23.SrednicaZoltkowego.DoubleValue ;
+				this [ SREDNICA_KEY] = zarodek.SrednicaZoltkowego.DoubleValue ;
 			}
 		}
 
@@ -80,19 +80,19 @@ namespace Lormebex.Ciaza.Ciaza10
 		
 			if ( control is Zarodek )
 			{
-				Zarodek zarodek23 = control as Zarodek ;
+				Zarodek zarodek = control as Zarodek ;
 		        
-				SetRadioData ( CRL_KEY , zarodek23 );
-				zarodek23.CRL.Text = GetDouble ( CRL_WARTOSC_KEY ).ToString(System.Globalization.CultureInfo.InvariantCulture);
+				SetRadioData ( CRL_KEY , zarodek );
+				zarodek.CRL.Text = GetDouble ( CRL_WARTOSC_KEY ).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
-				SetCheckBoxDataPanel ( GA_CRL_CHECK, zarodek23.CRLPanel ) ;
-				zarodek23.checkBoxCRL .Checked = GetBool ( BADANIE2_CHECK );
-				zarodek23.TerminCRL.Text = GetString ( BADANIE2_TERMIN );
+				SetCheckBoxDataPanel ( GA_CRL_CHECK, zarodek.CRLPanel ) ;
+				zarodek.checkBoxCRL .Checked = GetBool ( BADANIE2_CHECK );
+				zarodek.TerminCRL.Text = GetString ( BADANIE2_TERMIN );
 
-				SetRadioData ( ASP_KEY , zarodek23.ASPGroup );
-				zarodek23.ASP.Text = GetInt ( ASP_WARTOSC_KEY ).ToString() ;
+				SetRadioData ( ASP_KEY , zarodek.ASPGroup );
+				zarodek.ASP.Text = GetInt ( ASP_WARTOSC_KEY ).ToString() ;
 
-				zarodek23.SrednicaZoltkowego.Text = GetDouble ( SREDNICA_KEY ).ToString ( INV ) ;
+				zarodek.SrednicaZoltkowego.Text = GetDouble ( SREDNICA_KEY ).ToString ( INV ) ;
 			}
 		}
 		
