@@ -73,13 +73,12 @@ public class Ciaza10Control : System.Windows.Forms.UserControl,IAbstractControl,
 
     private void Page1_CiazaNumerChanged(Page1 page1)
     {
-        if (this != null)
-            if (page1.nrCiazy2DataMiesiaczki != null)
-            {
-                int val = Convert.ToInt32(page1.CiazaNumer.Value);
-                if (page1.nrCiazy2DataMiesiaczki.ContainsKey(val))
-                    page1.OstatniaMiesiaczka.Value = (DateTime)page1.nrCiazy2DataMiesiaczki[val];
-            }
+        if (page1.nrCiazy2DataMiesiaczki != null)
+        {
+            int val = Convert.ToInt32(page1.CiazaNumer.Value);
+            if (page1.nrCiazy2DataMiesiaczki.ContainsKey(val))
+                page1.OstatniaMiesiaczka.Value = (DateTime)page1.nrCiazy2DataMiesiaczki[val];
+        }
     }
 
     private void InitializeComponent()

@@ -42,19 +42,17 @@ using System.Collections;
 
 		public override void GetData() 
 		{
-			IAbstractControl c = this.control;
-			Ciaza10Control control = (Ciaza10Control) c;			
+			Ciaza10Control control = (Ciaza10Control) this.control;
 
-            this.data.GetData(new System.Windows.Forms.Control[] { (System.Windows.Forms.Control)control, control.Page1, control.Page2, control.Page3, control.Page4, control.PageSuma });
+            this.data.GetData(new System.Windows.Forms.Control[] { control, control.Page1, control.Page2, control.Page3, control.Page4, control.PageSuma });
 
 		}
 
 		public override void SetData() 
 		{
-			IAbstractControl c = this.control;
-			Ciaza10Control control = (Ciaza10Control) c;			
+			Ciaza10Control control = (Ciaza10Control) this.control;
 
-            this.data.SetData(new System.Windows.Forms.Control[] { (System.Windows.Forms.Control)control, control.Page1, control.Page2, control.Page3, control.Page4, control.PageSuma });
+            this.data.SetData(new System.Windows.Forms.Control[] { control, control.Page1, control.Page2, control.Page3, control.Page4, control.PageSuma });
 		}
 		
 		public override string ToString() 
