@@ -83,7 +83,7 @@ namespace Lormebex.Ciaza.Ciaza10
 				Zarodek zarodek = control as Zarodek ;
 		        
 				SetRadioData ( CRL_KEY , zarodek );
-				zarodek.CRL.Text = GetDouble ( CRL_WARTOSC_KEY ).ToString(System.Globalization.CultureInfo.InvariantCulture);
+				zarodek.CRL.Text = GetDouble ( CRL_WARTOSC_KEY ).ToString(INV);
 
 				SetCheckBoxDataPanel ( GA_CRL_CHECK, zarodek.CRLPanel ) ;
 				zarodek.checkBoxCRL .Checked = GetBool ( BADANIE2_CHECK );
@@ -109,22 +109,18 @@ namespace Lormebex.Ciaza.Ciaza10
 
 				render.Write ( "Echo zarodka: " );
 				render.Write ( "CRL = " );
-				render.Write ( GetDouble(CRL_WARTOSC_KEY).ToString(System.Globalization.CultureInfo.InvariantCulture) + "\u00A0mm" );
-				String nazwa_badania="";
+				render.Write ( GetDouble(CRL_WARTOSC_KEY).ToString(INV) + "\u00A0mm" );
 				tmp = this.GetInt (GA_CRL_CHECK);
-				System.Collections.Hashtable lista = new System.Collections.Hashtable (); 
-				string zakres="";
+				Hashtable lista = new Hashtable (); 
 				if ( tmp != 0)
 				{
-					ArrayList zakresy = Lormebex. Printing. FunHelp .ObliczCRL(  GetDouble(CRL_WARTOSC_KEY) );
+					ArrayList zakresy = FunHelp.ObliczCRL(  GetDouble(CRL_WARTOSC_KEY) );
 
 					for ( int i = zakresy.Count - 1 ; i >= 0 ; i-- )
 					{
 						int potega = Convert.ToInt32 ( Math.Pow ( 2, i ) ); // przesuniecia bitowe 
 						if ( ( tmp | potega ) == tmp )
 						{
-							nazwa_badania+=zakresy[i]?.ToString()+", ";
-							
 							string z = zakresy[i].ToString ();
 							int pocz=z.LastIndexOf("(");						
 							string tygodnie=z.Substring(pocz+1);
@@ -134,14 +130,8 @@ namespace Lormebex.Ciaza.Ciaza10
 							lista.Add (tygodnie,z);
 						}
 					}
-					if (!nazwa_badania.Equals(""))
-					{ 
-						nazwa_badania=nazwa_badania.Substring(0,nazwa_badania.Length-2);						
-					
-					}	
-
 				}
-				zakres=Lormebex.Printing.FunHelp. zakresTabelBio2String ( lista ) ;
+				string zakres = FunHelp.zakresTabelBio2String ( lista ) ;
 				render.Write (zakres);
 				render.Write ( ", Akcja serca (ASP): ");
 				tmp = this.GetInt (ASP_KEY );
