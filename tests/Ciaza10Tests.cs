@@ -9,13 +9,13 @@ using Lormebex.Ciaza.Ciaza10;
 using Lormebex.Printing;
 using Xunit;
 
-public class JobsTests
+public class Ciaza10Tests
 {
 	// The module joined as MainForm joins it.
 	private readonly Ciaza10Module module = new Ciaza10Module();
 	private Ciaza10Control C { get { return (Ciaza10Control)module.Control; } }
 
-	public JobsTests()
+	public Ciaza10Tests()
 	{
 		((IDataControl)module.Control).ConnectData(module.Data);
 		module.SetData();
